@@ -23,6 +23,8 @@ public class FreeCashHandler : MonoBehaviour
     void Awake()
     {
         myScript = this;
+        // This script sits on the menu's free-cash button, which it hides.
+        MyAdsManager.myScript.Btn_FreeCash = gameObject;
         DounloadedGamesCount = 0;
     }
 

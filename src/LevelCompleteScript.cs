@@ -186,6 +186,11 @@ public class LevelCompleteScript : MonoBehaviour {
         StartCoroutine(obj_LC.GetComponent<MenuAnimationHandler>().onEntryAnimation (0.0f));
 	}
 
+    void CheckAch()
+    {
+        MyAdsManager.myScript.CheckAch_Unlock();
+    }
+
     void CallFinalLC()
     {
         SoundController.Static.PlayFinalLc();
