@@ -7,8 +7,6 @@ public static class NativeDialog
 {
     static Action onYes;
 
-    public static bool IsOpen => onYes != null;
-
     public static void Show(string title, string message, Action yes)
     {
         onYes = yes;

@@ -22,14 +22,16 @@ public abstract class GameTest : IDisposable
         Restart();
     }
 
-    /// <summary>A new start of the game's process on the same saved values.</summary>
-    protected void Restart()
+    /// <summary>A new start of the game's process on the same saved values; returns what it printed.</summary>
+    protected string Restart()
     {
+        int from = output.GetStringBuilder().Length;
         StaticVariables.isLS = false;
         MyAdsManager._tempbool = false;
         AdIDs.CurrentDownloadGame = 1;
         AppStore.Pays = false;
         Host.Boot(prefs);
+        return output.ToString().Substring(from);
     }
 
     /// <summary>Runs the commands and returns what they printed.</summary>

@@ -158,15 +158,19 @@ public class ScreenTests : GameTest
         Assert.Equal("3000", TextOf("TotalCash"));
 
         Loading.LevelToLoadDummy = "Level4";
-        Run("LevelCompleteScript.LevelCompleteButtonAction Retry", "wait 0.1");
-        Assert.Equal("Level4", Engine.SceneName);
         StaticVariables.isLS = true;
-        Run("load LevelComplete", "LevelCompleteScript.LevelCompleteButtonAction Next", "wait 0.1");
-        Assert.Equal("MenuScene", Engine.SceneName);
+        Leave("LevelComplete", "LevelCompleteScript.LevelCompleteButtonAction Retry", "Level4");
+        Leave("LevelComplete", "LevelCompleteScript.LevelCompleteButtonAction Next", "MenuScene");
         Assert.True(StaticVariables.isLS);
-        Run("load LevelComplete", "LevelCompleteScript.LevelCompleteButtonAction Menu", "wait 0.1");
-        Assert.Equal("MenuScene", Engine.SceneName);
+        Leave("LevelComplete", "LevelCompleteScript.LevelCompleteButtonAction Menu", "MenuScene");
         Assert.False(StaticVariables.isLS);
+    }
+
+    /// <summary>Loads the screen, presses the button and checks the scene it leads to.</summary>
+    void Leave(string screen, string button, string scene)
+    {
+        Run("load " + screen, button, "wait 0.1");
+        Assert.Equal(scene, Engine.SceneName);
     }
 
     [Fact]
@@ -178,14 +182,11 @@ public class ScreenTests : GameTest
             Assert.Equal(count, PlayerPrefs.GetInt("LF_COUNT"));
         }
         Loading.LevelToLoadDummy = "Level2";
-        Run("LevelFailScript.LevelFailButtonAction Retry", "wait 0.1");
-        Assert.Equal("Level2", Engine.SceneName);
         StaticVariables.isLS = true;
-        Run("load LevelFail", "LevelFailScript.LevelFailButtonAction Menu", "wait 0.1");
-        Assert.Equal("MenuScene", Engine.SceneName);
+        Leave("LevelFail", "LevelFailScript.LevelFailButtonAction Retry", "Level2");
+        Leave("LevelFail", "LevelFailScript.LevelFailButtonAction Menu", "MenuScene");
         Assert.False(StaticVariables.isLS);
-        Run("load LevelFail", "key Escape");
-        Assert.Equal("MenuScene", Engine.SceneName);
+        Leave("LevelFail", "key Escape", "MenuScene");
     }
 
     [Fact]

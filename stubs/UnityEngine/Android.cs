@@ -21,11 +21,9 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args)
         {
             if (methodName == "getPackageManager") return (T)(object)new AndroidJavaObject("android.content.pm.PackageManager");
-            if (methodName == "getLaunchIntentForPackage" && !Installed((string)args[0])) return default;
+            if (methodName == "getLaunchIntentForPackage" && !AndroidDevice.Installed.Contains((string)args[0])) return default;
             return (T)(object)new AndroidJavaObject(javaClass + "." + methodName);
         }
-
-        static bool Installed(string package) => AndroidDevice.Installed.Contains(package);
     }
 
     public class AndroidJavaClass : AndroidJavaObject

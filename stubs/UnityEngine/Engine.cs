@@ -19,7 +19,7 @@ namespace UnityEngine
         static long frame;
 
         public static string SceneName { get; private set; } = "";
-        public static double Now => frame * Step;
+        static double Now => frame * Step;
 
         class Timer
         {
