@@ -102,7 +102,8 @@ public static class Host
                 Console.WriteLine("No active " + type.Name);
                 return;
             }
-            method.Invoke(target, values);
+            object result = method.Invoke(target, values);
+            if (method.ReturnType != typeof(void)) Console.WriteLine("-> " + result);
             return;
         }
         Console.WriteLine("No " + words[0] + " takes " + args.Length + " argument(s)");
