@@ -55,7 +55,7 @@ public class iTween : MonoBehaviour
         {
             float value = from.x + (Number(args, "to") - from.x) * t;
             foreach (MonoBehaviour script in ((GameObject)args["onupdatetarget"]).GetComponents<MonoBehaviour>())
-                script.GetType().GetMethod((string)args["onupdate"])?.Invoke(script, new object[] { value });
+                Engine.Send(script, (string)args["onupdate"], value);
         }
         if (t >= 1) Destroy(this);
     }
