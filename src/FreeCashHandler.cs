@@ -30,6 +30,7 @@ public class FreeCashHandler : MonoBehaviour
 
     public void Check_DownloadGame()
     {
+        DownloadGameReward = int.Parse(AdsManager.Instance.DownLoadGameReward);
         if (Is_FreeCashNeed)
         {
             // The order matters. Counting installed games comes first, then advancing the current
@@ -38,7 +39,6 @@ public class FreeCashHandler : MonoBehaviour
             CheckForCurrentGame();
             Check_ReqestedGamesDownload();
         }
-        DownloadGameReward = int.Parse(AdsManager.Instance.DownLoadGameReward);
     }
 
     public void Call_DownloadGame()

@@ -70,18 +70,15 @@ public class LevelSelection : MonoBehaviour {
 			
 			if (Physics.Raycast (ray, out hit)) {
 
+                if (PlayerPrefs.GetInt("MusicBool") == 1)
+                {
+                    SoundController.Static.PlayClickSound();
+                }
+
                 // Counts up to and including AllLevels.Length only to compare names; no array is
                 // indexed here. Names are matched from "Level0" up.
                 for (int CountLevel = 0; CountLevel <= AllLevels.Length; CountLevel++)
                 {
-                    
-
-                    // The click sound sits inside the loop, so it plays once per loop pass, not
-                    // once per tap.
-                    if (PlayerPrefs.GetInt("MusicBool") == 1)
-                    {
-                        SoundController.Static.PlayClickSound();
-                    }
                     
                     if (hit.collider.gameObject.name == "Level" + CountLevel)
                     {

@@ -380,6 +380,7 @@ public class MenuHandler : MonoBehaviour {
     /// </summary>
     IEnumerator ChangeSceneAfterSelectLevel()
     {
+        StaticVariables.mPopUpState = ePOPUP.None;
         FadeIn();
         yield return new WaitForSeconds(0.35f);
         Loading.LevelToLoad = "CharSel";

@@ -154,7 +154,7 @@ public class MyAdsManager : MonoBehaviour
         {
             if (AdsManager.Instance != null)
             {
-                AdsManager.Instance.SetStatusWithDelay(ReachedPage.LevelComplete,
+                AdsManager.Instance.SetStatusWithDelay(ReachedPage.LevelFail,
                                    AdsManager.Instance.levelFailAdDelay, CurrentLevel);
             }
         }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public enum ReachedPage { Menu, InGame, LevelComplete }
+public enum ReachedPage { Menu, InGame, LevelComplete, LevelFail }
 
 public class ProductID
 {

@@ -28,7 +28,7 @@ public class AdsTests : GameTest
         foreach (string scene in new[] { "LevelComplete", "LevelFail" })
         {
             Assert.DoesNotContain("interstitial", Run("load " + scene, "wait 1.7"));
-            Assert.Contains("interstitial for page LevelComplete, level 4", Run("wait 0.1"));
+            Assert.Contains("interstitial for page " + scene + ", level 4", Run("wait 0.1"));
         }
     }
 

@@ -106,13 +106,14 @@ public class ScreenTests : GameTest
     public void MapShowsUnlockedIconsAndATapLoadsTheMappedScene()
     {
         PlayerPrefs.SetInt("UnLockedLevels", 6);
+        ToMenu();
         Run("load LevelSelection");
         Assert.True(Active("Level6") && !Active("Locked6"));
         Assert.False(Active("Level7") || !Active("Locked7"));
 
         Run("tap 70 0", "wait 1");
         Assert.Equal("LevelSelection", Engine.SceneName);
-        Run("tap 60 0", "wait 0.5");
+        Assert.Single(Run("tap 60 0", "wait 0.5").Split('\n'), line => line.Contains("Sound: click plays"));
         Assert.Equal(6, PlayerPrefs.GetInt("ClickedLevel"));
         Assert.Equal("LevelSelection", Engine.SceneName);
         Run("wait 0.2");
