@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Splash house ad, page ads, discount counter, rewarded videos and more games (issue 4).</summary>
+/// <summary>Splash house ad, page ads, discount counter, rewarded videos and more games.</summary>
 public class AdsTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The start: the host's scenes, commands and saved values (issue 2).</summary>
+/// <summary>The start: the host's scenes, commands and saved values.</summary>
 public class HostTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Play Games sign-in, leaderboard, achievements and analytics (issue 6).</summary>
+/// <summary>Play Games sign-in, leaderboard, achievements and analytics.</summary>
 public class PlayGamesTests : GameTest
 {
     [Fact]

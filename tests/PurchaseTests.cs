@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Native popups and in-app purchases (issue 5).</summary>
+/// <summary>Native popups and in-app purchases.</summary>
 public class PurchaseTests : GameTest
 {
     [Theory]

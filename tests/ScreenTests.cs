@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Menu, level selection, Loading, the 3D map and the result screens (jobs 2 to 10).</summary>
+/// <summary>Menu, level selection, Loading, the 3D map and the result screens.</summary>
 public class ScreenTests : GameTest
 {
     const string Click = "MenuHandler.OnButtonClick ";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>G+ button, sharing, free cash for installs and the install check (issue 7).</summary>
+/// <summary>G+ button, sharing, free cash for installs and the install check.</summary>
 public class SharingTests : GameTest
 {
     [Fact]
