@@ -503,16 +503,16 @@ public class ExternalInterfaceHandler : MonoBehaviour
 	/// <param name="buttonId">Button identifier.</param>
 	public string getStringForBuyButtons(int buttonId)
 	{
-		string activationCode = "Buy";
+		string buttonLabel = "Buy";
 		
 		if(MyAdsManager.myScript) 
 		{
 		// Labels are stored in PlayerPrefs under the product id, and "Buy" is used when no entry
 		// exists; buttonId must be a valid index into productIds.
-		activationCode = PlayerPrefs.GetString(AdsManager.Instance.productIds[buttonId].id, "Buy");
+		buttonLabel = PlayerPrefs.GetString(AdsManager.Instance.productIds[buttonId].id, "Buy");
 		}
 		
-		return activationCode;
+		return buttonLabel;
 	}
 
 

@@ -20,24 +20,24 @@ public class LevelFailScript : MonoBehaviour {
 
         StartCoroutine(obj_LF.GetComponent<MenuAnimationHandler>().onEntryAnimation (0.0f));
 		Invoke ("ShowAd", 0.25f);
-        int Getval;
+        int failCount;
 
         // Failure counter cycles 1 to 5 and then goes back to 0, so a six-fail cycle prompts once
         // at 3 and once at 5.
-        Getval = PlayerPrefs.GetInt("LF_COUNT") + 1;
-        if (Getval > 5)
+        failCount = PlayerPrefs.GetInt("LF_COUNT") + 1;
+        if (failCount > 5)
         {
-            Getval = 0;
+            failCount = 0;
         }
-        Debug.Log("LF COUNT ::" + Getval);
-        PlayerPrefs.SetInt("LF_COUNT",Getval);
+        Debug.Log("LF COUNT ::" + failCount);
+        PlayerPrefs.SetInt("LF_COUNT",failCount);
         // The level unlock offer appears only while some stages are still locked, out of 15.
-        if (Getval == 3 && PlayerPrefs.GetInt("UnLockedLevels") < 15)
+        if (failCount == 3 && PlayerPrefs.GetInt("UnLockedLevels") < 15)
         {
             ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.UnlockLevels_Native, null);
 
         }
-        else if (Getval == 5)
+        else if (failCount == 5)
         {
             // The character offer appears if any of characters 2 to 6 is still unbought.
             if (PlayerPrefs.GetInt("Player2Buyed") == 0 || PlayerPrefs.GetInt("Player3Buyed") == 0 || PlayerPrefs.GetInt("Player4Buyed") == 0 || PlayerPrefs.GetInt("Player5Buyed") == 0 || PlayerPrefs.GetInt("Player6Buyed") == 0)

@@ -5,8 +5,8 @@ public class MyAdsManager : MonoBehaviour
     public static MyAdsManager myScript;
     [HideInInspector]
     public GameObject Btn_FreeCash;
-    public static string _tempNeedAt = "0";
-    public static bool _tempbool;
+    public static string _discountVisitsKey = "0";
+    public static bool _discountVisitCounted;
 
     void Awake()
     {
@@ -315,24 +315,24 @@ public class MyAdsManager : MonoBehaviour
     {
         // The static flag limits this to one count per app session, no matter how many menu visits
         // happen.
-        if (!_tempbool)
+        if (!_discountVisitCounted)
         {
-            // _tempNeedAt is used as the PlayerPrefs key for a visit counter that persists across
-            // sessions.
-            if (!PlayerPrefs.HasKey(_tempNeedAt))
+            // _discountVisitsKey is used as the PlayerPrefs key for a visit counter that persists
+            // across sessions.
+            if (!PlayerPrefs.HasKey(_discountVisitsKey))
             {
-                PlayerPrefs.SetInt(_tempNeedAt, 0);
+                PlayerPrefs.SetInt(_discountVisitsKey, 0);
             }
-            PlayerPrefs.SetInt(_tempNeedAt, PlayerPrefs.GetInt(_tempNeedAt) + 1);
+            PlayerPrefs.SetInt(_discountVisitsKey, PlayerPrefs.GetInt(_discountVisitsKey) + 1);
             // Is_DPopUpNeed must be exactly "true". int.Parse runs only when that holds. With
             // DPopupNeedAt "3", the third counted session resets the counter to 0.
             if (AdsManager.Instance.Is_DPopUpNeed == "true"
-                && PlayerPrefs.GetInt(_tempNeedAt) >= int.Parse(AdsManager.Instance.DPopupNeedAt))
+                && PlayerPrefs.GetInt(_discountVisitsKey) >= int.Parse(AdsManager.Instance.DPopupNeedAt))
             {
-                PlayerPrefs.SetInt(_tempNeedAt, 0);
+                PlayerPrefs.SetInt(_discountVisitsKey, 0);
                 print("Am Here IN Popup");
             }
-            _tempbool = true;
+            _discountVisitCounted = true;
         }
     }
 }

@@ -27,7 +27,7 @@ public abstract class GameTest : IDisposable
     {
         int from = output.GetStringBuilder().Length;
         StaticVariables.isLS = false;
-        MyAdsManager._tempbool = false;
+        MyAdsManager._discountVisitCounted = false;
         AdIDs.CurrentDownloadGame = 1;
         AppStore.Pays = false;
         Host.Boot(prefs);
