@@ -37,7 +37,7 @@ public class FreeCashHandler : MonoBehaviour
             // slot, then paying for a requested install.
             Check_InitGamesDownload();
             CheckForCurrentGame();
-            Check_ReqestedGamesDownload();
+            Check_RequestedGamesDownload();
         }
     }
 
@@ -71,7 +71,7 @@ public class FreeCashHandler : MonoBehaviour
     {
         if (Is_OpendForReward)
         {
-            Check_CurrentReqestedGamesDownload();
+            Check_CurrentRequestedGamesDownload();
         }
     }
 
@@ -114,7 +114,7 @@ public class FreeCashHandler : MonoBehaviour
         }
     }
 
-    void Check_ReqestedGamesDownload()
+    void Check_RequestedGamesDownload()
     {
         if (AdsManager.Instance.DownloadGamesBundleIds.Length > 0 
             && DounloadedGamesCount < int.Parse(AdsManager.Instance.DownloadGamesCount))
@@ -134,7 +134,7 @@ public class FreeCashHandler : MonoBehaviour
         }
     }
 
-    void Check_CurrentReqestedGamesDownload()
+    void Check_CurrentRequestedGamesDownload()
     {
         if (AdsManager.Instance.DownloadGamesBundleIds.Length > 0
             && DounloadedGamesCount < int.Parse(AdsManager.Instance.DownloadGamesCount))

@@ -110,7 +110,7 @@ public class MenuHandler : MonoBehaviour {
                 {
                     SoundController.Static.PlayClickSound();
 					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.HideGPlus);
-                    // Remembered so ClsoeShop can restore this state and its buttons answer again
+                    // Remembered so CloseShop can restore this state and its buttons answer again
                     // after the shop closes.
                     mPrevState = StaticVariables.mPopUpState;
                     StaticVariables.mPopUpState = ePOPUP.None;
@@ -158,7 +158,7 @@ public class MenuHandler : MonoBehaviour {
                     FadeIn();
                     // The panel hides at 0.35 s, as the 0.35 s fade-in finishes, and the menu
                     // starts appearing at 0.4 s behind the opaque overlay.
-                    StartCoroutine(ClsoeLevelSelection(0.35f));
+                    StartCoroutine(CloseLevelSelection(0.35f));
                     StartCoroutine(ShowMenuPage(0.4f));
                 }
 				else if(_btnClick =="MG")
@@ -299,7 +299,7 @@ public class MenuHandler : MonoBehaviour {
                     SoundController.Static.PlayClickSound();
                     StaticVariables.mPopUpState = ePOPUP.None;
                     FadeIn();
-                    StartCoroutine(ClsoeSettings(0.35f));
+                    StartCoroutine(CloseSettings(0.35f));
                     StartCoroutine(ShowMenuPage(0.4f));
                 }
 				else if(_btnClick =="MG")
@@ -331,7 +331,7 @@ public class MenuHandler : MonoBehaviour {
                     FadeIn();
                     // Unlike the other Back handlers this doesn't show the menu, because the
                     // previous panel is still active under the shop.
-                    StartCoroutine(ClsoeShop(0.35f));
+                    StartCoroutine(CloseShop(0.35f));
                 }
                 else if (_btnClick == "MG")
                 {
@@ -345,7 +345,7 @@ public class MenuHandler : MonoBehaviour {
                     SoundController.Static.PlayClickSound();
                     StaticVariables.mPopUpState = ePOPUP.None;
                     FadeIn();
-                    StartCoroutine(ClsoeStore(0.35f));
+                    StartCoroutine(CloseStore(0.35f));
                     StartCoroutine(ShowMenuPage(0.4f));
                 }
                 else if (_btnClick == "MG")
@@ -428,7 +428,7 @@ public class MenuHandler : MonoBehaviour {
         FadeOut();
 
 	}
-    IEnumerator ClsoeLevelSelection(float delayTime)
+    IEnumerator CloseLevelSelection(float delayTime)
     {
         yield return new WaitForSeconds(delayTime);
         obj_LS.SetActive(false);
@@ -447,7 +447,7 @@ public class MenuHandler : MonoBehaviour {
         FadeOut();
 
     }
-    IEnumerator ClsoeSettings(float delayTime)
+    IEnumerator CloseSettings(float delayTime)
     {
         yield return new WaitForSeconds(delayTime);
         
@@ -465,7 +465,7 @@ public class MenuHandler : MonoBehaviour {
         FadeOut();
 
     }
-    IEnumerator ClsoeStore(float delayTime)
+    IEnumerator CloseStore(float delayTime)
     {
         yield return new WaitForSeconds(delayTime);
         
@@ -486,7 +486,7 @@ public class MenuHandler : MonoBehaviour {
     /// Closes the shop, then waits 0.4 s before restoring the previous state. The restored panel's
     /// input stays disabled until the fade-out starts.
     /// </summary>
-    IEnumerator ClsoeShop(float delayTime)
+    IEnumerator CloseShop(float delayTime)
     {
         yield return new WaitForSeconds(delayTime);
         
