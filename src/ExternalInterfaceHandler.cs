@@ -404,7 +404,7 @@ public class ExternalInterfaceHandler : MonoBehaviour
 			PlayerPrefs.SetInt("Player3Buyed" ,1);
 			PlayerPrefs.SetInt("Player4Buyed" ,1);
 			PlayerPrefs.SetInt("Player5Buyed" ,1);
-			PlayerPrefs.SetInt("Player6Buyed" ,1);;
+			PlayerPrefs.SetInt("Player6Buyed" ,1);
 				break;
 		case eBUTTON_CALL_STATE.UnlockAllLevels:
 			// Writes the unlocked level count directly as 15 and does not add to the current
@@ -428,13 +428,9 @@ public class ExternalInterfaceHandler : MonoBehaviour
 			break;
 
 		case eBUTTON_CALL_STATE.DownloadGame_FreeCash:
-			int TempTotalScore = 0;
-			
 			// The reward amount comes from FreeCashHandler.myScript, which must already exist when
 			// this state returns.
-			TempTotalScore =  PlayerPrefs.GetInt("TotalScore") +FreeCashHandler.myScript.DownloadGameReward;
-			
-			PlayerPrefs.SetInt("TotalScore" , TempTotalScore);
+			PlayerPrefs.SetInt("TotalScore" , PlayerPrefs.GetInt("TotalScore") + FreeCashHandler.myScript.DownloadGameReward);
 
 			break;
 		}
@@ -461,21 +457,13 @@ public class ExternalInterfaceHandler : MonoBehaviour
 		// resume and unlock rewards call it but leave it set, unlike OnReturn.
 		if(mRewardType == RewardType.Coins)
 		{
-			int TempTotalScore = 0;
-			
 			// Adds a fixed 500 coins, so 1200 becomes 1700; DoubleReward adds 1000.
-			TempTotalScore =  PlayerPrefs.GetInt("TotalScore") + 500;
-			
-			PlayerPrefs.SetInt("TotalScore" , TempTotalScore);
+			PlayerPrefs.SetInt("TotalScore" , PlayerPrefs.GetInt("TotalScore") + 500);
 
 		} 
 		else if(mRewardType == RewardType.DoubleReward)
 		{
-			int TempTotalScore = 0;
-			
-			TempTotalScore =  PlayerPrefs.GetInt("TotalScore") + 1000;
-			
-			PlayerPrefs.SetInt("TotalScore" , TempTotalScore);
+			PlayerPrefs.SetInt("TotalScore" , PlayerPrefs.GetInt("TotalScore") + 1000);
 
 		}
 		else if(mRewardType == RewardType.WatchToResume)

@@ -86,16 +86,16 @@ public class FreeCashHandler : MonoBehaviour
             if (!PlayerPrefs.HasKey(AdsManager.Instance.DownloadGamesBundleIds[i]))
             {
                 PlayerPrefs.SetString(AdsManager.Instance.DownloadGamesBundleIds[i], "Null");
-                AppInstallCheck.myScript.IsAppInstalled("" + AdsManager.Instance.DownloadGamesBundleIds[i]);
+                AppInstallCheck.myScript.IsAppInstalled(AdsManager.Instance.DownloadGamesBundleIds[i]);
                 if (AppInstallCheck.myScript.Is_Installed)
                 {
                     DounloadedGamesCount += 1;
                     PlayerPrefs.SetString(AdsManager.Instance.DownloadGamesBundleIds[i], "Installed");
                 }
             }
-            else if (PlayerPrefs.GetString(AdsManager.Instance.DownloadGamesBundleIds[i]) == ("Installed"))
+            else if (PlayerPrefs.GetString(AdsManager.Instance.DownloadGamesBundleIds[i]) == "Installed")
             {
-                AppInstallCheck.myScript.IsAppInstalled("" + AdsManager.Instance.DownloadGamesBundleIds[i]);
+                AppInstallCheck.myScript.IsAppInstalled(AdsManager.Instance.DownloadGamesBundleIds[i]);
                 if (AppInstallCheck.myScript.Is_Installed)
                 {
                     DounloadedGamesCount += 1;
@@ -121,10 +121,10 @@ public class FreeCashHandler : MonoBehaviour
         {
             // Only the current slot (CurrentDownloadGame - 1) is checked. It pays only if that
             // slot was saved as "Requested".
-            AppInstallCheck.myScript.IsAppInstalled("" + AdsManager.Instance.DownloadGamesBundleIds[AdIDs.CurrentDownloadGame - 1]);
+            AppInstallCheck.myScript.IsAppInstalled(AdsManager.Instance.DownloadGamesBundleIds[AdIDs.CurrentDownloadGame - 1]);
             if (AppInstallCheck.myScript.Is_Installed 
                 && PlayerPrefs.GetString(AdsManager.Instance.DownloadGamesBundleIds[AdIDs.CurrentDownloadGame - 1])
-                == ("Requested"))
+                == "Requested")
             {
                 Add_FreeCash();
                 DounloadedGamesCount += 1;
@@ -139,7 +139,7 @@ public class FreeCashHandler : MonoBehaviour
         if (AdsManager.Instance.DownloadGamesBundleIds.Length > 0
             && DounloadedGamesCount < int.Parse(AdsManager.Instance.DownloadGamesCount))
         {
-            AppInstallCheck.myScript.IsAppInstalled("" + AdsManager.Instance.DownloadGamesBundleIds[AdIDs.CurrentDownloadGame - 1]);
+            AppInstallCheck.myScript.IsAppInstalled(AdsManager.Instance.DownloadGamesBundleIds[AdIDs.CurrentDownloadGame - 1]);
             if (AppInstallCheck.myScript.Is_Installed)
             {
                 // The flag is cleared after paying, so repeated resumes grant coins once per
@@ -235,7 +235,7 @@ public class FreeCashHandler : MonoBehaviour
 
     private void HideFreeCashBtn()
     {
-        MyAdsManager.myScript.Btn_FreeCash.gameObject.SetActive(false);
+        MyAdsManager.myScript.Btn_FreeCash.SetActive(false);
     }
 
     

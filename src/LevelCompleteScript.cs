@@ -33,15 +33,15 @@ public class LevelCompleteScript : MonoBehaviour {
         // in the second can't affect the first.
         if(PlayerPrefs.GetInt("IsIntroDone") > 0 )
         {
-            WellDoneObj.gameObject.SetActive(false);
-            LevelCompleteObj.gameObject.SetActive(true);
+            WellDoneObj.SetActive(false);
+            LevelCompleteObj.SetActive(true);
         }
 
         if(PlayerPrefs.GetInt("IsIntroDone") == 0 )
         {
             PlayerPrefs.SetInt("IsIntroDone", 1);
-            LevelCompleteObj.gameObject.SetActive(false);
-            WellDoneObj.gameObject.SetActive(true);
+            LevelCompleteObj.SetActive(false);
+            WellDoneObj.SetActive(true);
         }
 
         // Delayed so the finish sound starts after the entry animation has begun.
@@ -60,7 +60,7 @@ public class LevelCompleteScript : MonoBehaviour {
         {
             // The tier is chosen from the count after the increment, so clearing stage 5 already
             // pays the 6 to 10 tier of 14000.
-            PlayerPrefs.SetInt("UnLockedLevels", (PlayerPrefs.GetInt("UnLockedLevels") + 1));
+            PlayerPrefs.SetInt("UnLockedLevels", PlayerPrefs.GetInt("UnLockedLevels") + 1);
             if (PlayerPrefs.GetInt("UnLockedLevels") >= 15)
             {
                 PlayerPrefs.SetInt("UnLockedLevels", 15);
@@ -176,7 +176,7 @@ public class LevelCompleteScript : MonoBehaviour {
         }
 
         // Achievements are checked after TotalScore has been raised, so they see the new total.
-        COGA. Instance .CheckAchievments();
+        COGA.Instance.CheckAchievments();
 
         // Submits the whole accumulated total, not this stage's cash.
         ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitScore, PlayerPrefs.GetInt("TotalScore"));

@@ -49,8 +49,8 @@ public class LevelSelection : MonoBehaviour {
 		// Stage n (1-based) is at index n-1 in both arrays; a zero or negative stored value would
 		// give a negative index.
 		for (int CountLevel = 0; CountLevel < PlayerPrefs.GetInt("UnLockedLevels"); CountLevel++) {
-			AllLevels[CountLevel].gameObject.SetActive(true);
-			LockedLevels[CountLevel].gameObject.SetActive(false);
+			AllLevels[CountLevel].SetActive(true);
+			LockedLevels[CountLevel].SetActive(false);
 		}
 	}
 	

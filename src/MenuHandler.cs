@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Text;
-
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;

@@ -63,7 +63,7 @@ public class MyAdsManager : MonoBehaviour
 
     public void Call_ShareNative()
     {
-        CaltaVoLibHandler.Instance.NativeShare("" + AdsManager.Instance.GameName, "");
+        CaltaVoLibHandler.Instance.NativeShare(AdsManager.Instance.GameName, "");
     }
 
     public void Check_MoreGamesLink()
