@@ -688,7 +688,7 @@ public class MenuHandler : MonoBehaviour {
 	{
 		// Only the exact string "Success" counts as signed in. A missing key or any other value
 		// shows Sign In.
-		if (PlayerPrefs.GetString ("PlayerAuthenticated")== "Success") 
+		if (PlayerPrefs.GetString (GameConstants.PLAYER_AUTHENTICATED)== "Success") 
 		{
 			// The label is found by name and may be absent or inactive, in which case it is not
 			// updated.
